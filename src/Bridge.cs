@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class Bridge : MonoBehaviour
+{
+    public GameObject CantCrossBridge;
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            CantCrossBridge.SetActive(true);
+        }
+    }
+    public void OkAndCloaseWindow()
+    {
+        CantCrossBridge.SetActive(false);
+    }
+}
