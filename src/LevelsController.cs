@@ -138,6 +138,7 @@ public class LevelsController : MonoBehaviour {
 		Invoke ("setLevelComplete", 1.5f);
 	}
 	void setLevelComplete(){
+		_UIController.LevelComplete();
 	}
 
 	//************** level getGameOver

@@ -112,7 +112,7 @@ if(PlayerPrefs.GetInt("CheckGun")==0&&PlayerPrefs.GetInt("Shotgun")==0)
 		levelsStartDialog.SetActive(false);
 		if (_levelController.currentLevel.mode == LevelMode.FreeTime) {
 			_levelController.CountLevelsTime();
-		} else if (_levelController.currentLevel.mode == LevelMode.CountDown) {
+		} else if (_levelController.currentLevel.mode == LevelMode.TimeTrial) {
 			_levelController.levelsCountDownTime();
 		}
 
@@ -143,6 +143,8 @@ if(PlayerPrefs.GetInt("CheckGun")==0&&PlayerPrefs.GetInt("Shotgun")==0)
 		ObjectivesPanel.SetActive(false);
 	}
 	public void OnCLickWatchVideo(){
+		if (AddsManager.Instance.ShowRewardedAd("Revive", 1))
+			OnVideoComplete();
 	}
 		public void OnVideoComplete (){
 			
@@ -156,7 +158,7 @@ if(PlayerPrefs.GetInt("CheckGun")==0&&PlayerPrefs.GetInt("Shotgun")==0)
 			if (_levelController.currentLevel.mode == LevelMode.FreeTime) {
 				_levelController.CountLevelsTime();
 
-			} else if (_levelController.currentLevel.mode == LevelMode.CountDown) {
+			} else if (_levelController.currentLevel.mode == LevelMode.TimeTrial) {
 
 				timeUsedBeforeVideo = _levelController.currentLevel.levelTime - _levelController.levelsTime;
 				_levelController.levelsTime = _levelController.currentLevel.levelTime ;
@@ -218,7 +220,7 @@ if(PlayerPrefs.GetInt("CheckGun")==0&&PlayerPrefs.GetInt("Shotgun")==0)
 	     PrefsManager.setTotalCash (levelReward + headShotReward + friendlyReward);
 		PrefsManager.setLevelCompleteStatus (PrefsManager.getCurrentLevel (),PrefsManager.completed);
 
-		if(PrefsManager.getLevelBestTime(PrefsManager.getCurrentLevel()) > _levelController.levelsTime){
+		if(PrefsManager.getLevelBestTime(PrefsManager.getCurrentLevel()) == 0 || PrefsManager.getLevelBestTime(PrefsManager.getCurrentLevel()) > _levelController.levelsTime){
 			PrefsManager .setLevelBestTime(PrefsManager.getCurrentLevel(),_levelController.levelsTime);
 		}
 
@@ -231,7 +233,7 @@ if(PlayerPrefs.GetInt("CheckGun")==0&&PlayerPrefs.GetInt("Shotgun")==0)
 			usedTimeText.text =  _levelController.levelsTime + " sec";
 
 
-        } else if (_levelController.currentLevel.mode == LevelMode.CountDown) {
+        } else if (_levelController.currentLevel.mode == LevelMode.TimeTrial) {
       
 			usedTimeText.text = (_levelController.currentLevel.levelTime-_levelController.levelsTime) + timeUsedBeforeVideo + " sec";
 

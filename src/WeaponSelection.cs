@@ -92,6 +92,8 @@ public class WeaponSelection : MonoBehaviour {
 
 	public void ShowRewardedAd()
 	{
+		if (AddsManager.Instance.ShowRewardedAd("FreeCash", 500))
+			PrefsManager.setTotalCash(500);
 	}
 	
 }

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Ralnetia
+{
+    // The indicator that an ArrowIndicator belongs to.
+    public class Indicator : MonoBehaviour
+    {
+    }
+}
