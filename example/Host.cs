@@ -36,7 +36,7 @@ public static class Host
             {
                 case "quit": Application.Quit(); return;
                 case "wait": Engine.Run(float.Parse(word[1], CultureInfo.InvariantCulture)); return;
-                case "load": Load(word[1]); return;
+                case "load": Load(word[1]); break;
                 case "show": Show(word[1], word.Length > 2 ? word[2] : null); return;
                 case "set": Set(word[1], word[2]); break;
                 case "key": Engine.ReleaseKey(Enum.Parse<KeyCode>(word[1])); break;

@@ -168,10 +168,12 @@ public static class Scenes
         Field(cameraDrop, "cameraDropPosition", marker);
         Make("Scene_03_Terrain").AddComponent<BoxCollider>();
 
-        foreach (GameObject pickup in Many("CameraPickup", 4))
-            pickup.AddComponent<CameraPickup>().fullSound = Clip("Full");
-        foreach (GameObject pickup in Many("Meat", 4)) pickup.AddComponent<PickupMeat>();
-        foreach (GameObject pickup in Many("Trap", 4)) pickup.AddComponent<pickupTrap>();
+        for (int i = 0; i < 4; i++)
+        {
+            Make("CameraPickup").AddComponent<CameraPickup>().fullSound = Clip("Full");
+            Make("Meat").AddComponent<PickupMeat>();
+            Make("Trap").AddComponent<pickupTrap>();
+        }
 
         // levels, waves and enemies
         GameObject[] waves = Many("Wave", 2);
