@@ -44,7 +44,7 @@ public static class Host
             }
             Engine.Step();
         }
-        catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException || e is InvalidOperationException)
+        catch (Exception e)
         {
             Console.WriteLine("Can't do \"" + line + "\": " + e.Message);
         }

@@ -122,7 +122,8 @@ public static class Scenes
     static void Gameplay()
     {
         Make("AddsManager").AddComponent<AddsManager>();
-        Make("IntroCamera").AddComponent<StartCamScript>();
+        GameObject introCamera = Make("IntroCamera");
+        introCamera.AddComponent<StartCamScript>();
 
         // the player, its camera, weapons and gadgets
         GameObject player = Make("Player");
@@ -280,7 +281,7 @@ public static class Scenes
 
         // the build stages: pickups, pointers, hands, hold-to-build objects, what each stage shows
         GameStateManager state = Make("GameManager").AddComponent<GameStateManager>();
-        state.StartCam = GameObject.Find("IntroCamera");
+        state.StartCam = introCamera;
         state.Player = player;
         state.PickUpGunText = Label("PickUpGunText", hud, "Pick up a gun first", false);
         foreach ((string name, InteractPickup.ItemType type, int count) in new[] {

@@ -454,32 +454,20 @@ public class GameplayTests : Play
         Assert.Equal(2, weapons.currentWeapon);
     }
 
-    [Fact]
-    public void MeatIsPickedToTheMaximumAndDropped()
+    [Theory]
+    [InlineData("Meat", "MeatCount", "PlaceMeat", "DroppedMeat(Clone)")]
+    [InlineData("Trap", "TrapCount", "PlaceTrap", "DroppedTrap(Clone)")]
+    public void CarriedItemsArePickedToTheMaximumAndDropped(string item, string label, string drop, string dropped)
     {
         Load("Gameplay");
-        Pick("Meat", 4);
-        Assert.Equal("3/3", Text("MeatCount"));
-        Assert.NotNull(Find("Meat"));
-        Do("Player PlaceMeat");
-        Assert.Equal("2/3", Text("MeatCount"));
-        Assert.NotNull(Find("DroppedMeat(Clone)"));
+        Pick(item, 4);
+        Assert.Equal("3/3", Text(label));
+        Assert.NotNull(Find(item));
+        Do("Player " + drop);
+        Assert.Equal("2/3", Text(label));
+        Assert.NotNull(Find(dropped));
         Do("wait 10");
-        Assert.Null(Find("DroppedMeat(Clone)"));
-    }
-
-    [Fact]
-    public void TrapsArePickedToTheMaximumAndDropped()
-    {
-        Load("Gameplay");
-        Pick("Trap", 4);
-        Assert.Equal("3/3", Text("TrapCount"));
-        Assert.NotNull(Find("Trap"));
-        Do("Player PlaceTrap");
-        Assert.Equal("2/3", Text("TrapCount"));
-        Assert.NotNull(Find("DroppedTrap(Clone)"));
-        Do("wait 10");
-        Assert.Null(Find("DroppedTrap(Clone)"));
+        Assert.Null(Find(dropped));
     }
 
     [Fact]

@@ -165,6 +165,9 @@ public class MainSceneTests : Play
         Assert.Contains("AddsManager: loading ad", log);
         Assert.NotNull(Find("LevelsController"));
         Assert.Null(Find("LoadingBar"));
+        Load("Main");
+        Do("Loading LoadLevel 1", "wait 1");
+        Assert.NotNull(Find("LevelsController"));
     }
 
     [Fact]

@@ -183,8 +183,11 @@ namespace UnityEngine
                 foreach (GameObject g in Tree(go).ToList())
                 {
                     g.destroyed = true;
-                    foreach (Component c in g.components) c.destroyed = true;
-                    behaviours.RemoveAll(b => b.gameObject == g);
+                    foreach (Component c in g.components)
+                    {
+                        c.destroyed = true;
+                        behaviours.Remove(c as MonoBehaviour);
+                    }
                 }
                 if (go.transform.parent) go.transform.parent.children.Remove(go.transform); else roots.Remove(go);
             }
