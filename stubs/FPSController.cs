@@ -73,7 +73,7 @@ public class AI : MonoBehaviour
 public static class PlayAudioAtPos
 {
     /// <summary>Plays the clip on a short-lived object at the position, gone when the clip ends.</summary>
-    public static AudioSource PlayClipAt(AudioClip clip, Vector3 position, float volume = 1f, float spatialBlend = 1f, float pitch = 1f, float minDistance = 1f, float maxDistance = 500f)
+    public static void PlayClipAt(AudioClip clip, Vector3 position, float volume = 1f, float spatialBlend = 1f, float pitch = 1f, float minDistance = 1f, float maxDistance = 500f)
     {
         GameObject player = new GameObject("One shot audio");
         player.transform.position = position;
@@ -83,7 +83,6 @@ public static class PlayAudioAtPos
         source.pitch = pitch;
         source.Play();
         Object.Destroy(player, clip.length);
-        return source;
     }
 }
 

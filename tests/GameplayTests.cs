@@ -410,7 +410,7 @@ public class GameplayTests : Play
         Assert.True(Get<FPSPlayer>("Player").invisible);
         Assert.False(enemies[0].huntPlayer || enemies[1].huntPlayer);
         Assert.True(enemies[0].hideFromPlayer);
-        Assert.Equal(Vector3.zero, enemies[0].transform.position);
+        Assert.Equal(new Vector3(0, 0, 0), enemies[0].transform.position);
         Do("wait 5");
         Assert.False(enemies[0].hideFromPlayer);
         Do("HideSpot OnTriggerExit Player");

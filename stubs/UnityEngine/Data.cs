@@ -19,7 +19,6 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 one => new Vector3(1, 1, 1);
         public static Vector3 up => new Vector3(0, 1, 0);
         public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
@@ -101,7 +100,7 @@ namespace UnityEngine
     }
 
     // ---- physics components as plain data: no simulation runs here
-    public enum ForceMode { Force, VelocityChange }
+    public enum ForceMode { VelocityChange }
 
     public class Rigidbody : Component
     {
@@ -159,7 +158,6 @@ namespace UnityEngine
             catch (Exception e) when (e is IOException || e is UnauthorizedAccessException) { error = e.Message; }
         }
 
-        public bool isDone => true;
         public string text => bytes == null ? null : Encoding.UTF8.GetString(bytes);
         public Texture2D texture => bytes == null ? null : new Texture2D { name = "texture" };
     }

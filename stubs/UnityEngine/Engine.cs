@@ -12,7 +12,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float frameTime = 0.02f;
+        const float frameTime = 0.02f;
         const float epsilon = 1e-4f;
 
         internal static readonly List<GameObject> roots = new List<GameObject>();
