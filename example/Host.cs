@@ -62,11 +62,30 @@ public static class Host
     static void Send(string objectName, string method, string text)
     {
         GameObject target = Find(objectName);
+        string refusal = Refusal(target, method);
+        if (refusal != null)
+        {
+            Console.WriteLine(refusal);
+            return;
+        }
         object value = text == null ? null : target.GetComponents<Component>()
             .SelectMany(c => c.GetType().GetMethods(Any)).Where(m => m.Name == method && m.GetParameters().Length > 0)
             .OrderBy(m => m.GetParameters()[0].ParameterType == typeof(string))
             .Select(m => TryConvert(text, m.GetParameters()[0].ParameterType)).FirstOrDefault(v => v != null) ?? text;
         target.SendMessage(method, value);
+    }
+
+    /// <summary>Why Unity would not deliver this message: an inactive object, a button that can't be pressed, colliders all off.</summary>
+    static string Refusal(GameObject target, string method)
+    {
+        if (!target.activeInHierarchy) return target.name + " is not active";
+        // the place button's click reaches CameraDrop on the player
+        GameObject button = target.name + " " + method == "Player placeCamera" ? Find("PlaceCameraButton") : target;
+        if (!button.activeInHierarchy || button.GetComponent<Button>() is Button click && !click.interactable) return button.name + " is not interactable";
+        Collider[] colliders = target.GetComponents<Collider>();
+        if ((method.StartsWith("OnTrigger") || method.StartsWith("OnCollision")) && colliders.Length > 0 && !colliders.Any(c => c.enabled))
+            return target.name + " has no enabled collider";
+        return null;
     }
 
     static object TryConvert(string text, Type type)

@@ -47,8 +47,6 @@ public static class Scenes
 
     static void Main()
     {
-        // the settings menu's default: sound on
-        if (!PlayerPrefs.HasKey("Sounds")) PlayerPrefs.SetString("Sounds", "True");
         Make("AddsManager").AddComponent<AddsManager>();
         GameObject moreGame = Make("MoreGame");
         moreGame.AddComponent<UnityDataConnector>().url = "data/moregames.json";
@@ -162,7 +160,7 @@ public static class Scenes
             ("buttonPlaceCamera", "PlaceCameraButton", false), ("buttonShoot1", "ShootButton1", true), ("buttonShoot2", "ShootButton2", true) })
             Field(cameraDrop, field, Make(name, hud, active));
         GameObject marker = Make("CameraMarker", null, false);
-        marker.AddComponent<ParticleSystem>();
+        marker.AddComponent<ParticleSystem>().startColor = Color.red;    // not over the terrain
         CameraPositionIndicator indicator = marker.AddComponent<CameraPositionIndicator>();
         indicator.placeCamera = GameObject.Find("PlaceCameraButton").AddComponent<Button>();
         indicator.placeCamera.interactable = false;

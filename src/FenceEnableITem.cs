@@ -27,7 +27,7 @@ public class FenceEnableITem : MonoBehaviour
         InteractPickUpObj.HutFencePointer();
         handToDisable.SetActive(false);
         loading.SetActive(false);
-        GameStateManager.ManagerInstance.AllPartsOfFencePointer[activatednumber].SetActive(false);
+        GameStateManager.ManagerInstance.AllPartsOfFencePointer[GameStateManager.ManagerInstance.spawnPosition - 1].SetActive(false);
         activatednumber++;
         Destroy(GameStateManager.ManagerInstance.FenceAnimationInstantiatedGameObject);
     }

@@ -117,11 +117,7 @@ public class GameStateManager : MonoBehaviour
 
     public void PartOfFence()
     {
-        int part = _currentFencePlanks / 2 - 1;
-        if (part < AllPartsOfFencePointer.Length)
-        {
-            AllPartsOfFencePointer[part].SetActive(true);
-        }
+        AllPartsOfFencePointer[_currentFencePlanks / 2 - 1].SetActive(true);
     }
 
     public void CreateFence()

@@ -44,8 +44,8 @@ public class LightsPerLevel : MonoBehaviour
     void Start()
     {
 
-        // PlayerPrefs.GetFloat returns 0 for a missing key. On a first run the light intensity and
-        // slider therefore start at 0, replacing the field's initial 1.
+        // On a first run nothing is stored, so the light intensity and slider start at the field's
+        // initial 1.
         updateBrightness();
         sliderofbrightness.GetComponent<Slider>().value = brightnessValue;
     }
@@ -164,8 +164,8 @@ public class LightsPerLevel : MonoBehaviour
 
     public void updateBrightness()
     {
-        LightInEnv.intensity = PlayerPrefs.GetFloat("Brightness");
-        brightnessValue = PlayerPrefs.GetFloat("Brightness");
+        LightInEnv.intensity = PlayerPrefs.GetFloat("Brightness", brightnessValue);
+        brightnessValue = PlayerPrefs.GetFloat("Brightness", brightnessValue);
     }
 
 

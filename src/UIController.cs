@@ -148,6 +148,7 @@ if(PlayerPrefs.GetInt("CheckGun")==0&&PlayerPrefs.GetInt("Shotgun")==0)
 	}
 		public void OnVideoComplete (){
 			
+		Time.timeScale = 1;
 		gameOverDialog.SetActive(false);
 		LevelsController .isGameOver = false;
 
@@ -220,8 +221,9 @@ if(PlayerPrefs.GetInt("CheckGun")==0&&PlayerPrefs.GetInt("Shotgun")==0)
 	     PrefsManager.setTotalCash (levelReward + headShotReward + friendlyReward);
 		PrefsManager.setLevelCompleteStatus (PrefsManager.getCurrentLevel (),PrefsManager.completed);
 
-		if(PrefsManager.getLevelBestTime(PrefsManager.getCurrentLevel()) == 0 || PrefsManager.getLevelBestTime(PrefsManager.getCurrentLevel()) > _levelController.levelsTime){
-			PrefsManager .setLevelBestTime(PrefsManager.getCurrentLevel(),_levelController.levelsTime);
+		int timeUsed = _levelController.currentLevel.mode == LevelMode.TimeTrial ? _levelController.currentLevel.levelTime - _levelController.levelsTime + timeUsedBeforeVideo : _levelController.levelsTime;
+		if(PrefsManager.getLevelBestTime(PrefsManager.getCurrentLevel()) == 0 || PrefsManager.getLevelBestTime(PrefsManager.getCurrentLevel()) > timeUsed){
+			PrefsManager .setLevelBestTime(PrefsManager.getCurrentLevel(),timeUsed);
 		}
 
 		if(PrefsManager.getLevelsStars(PrefsManager.getCurrentLevel()) < _levelController.levelsStar){

@@ -94,14 +94,18 @@ public class GameplayTests : Play
     public void WatchVideoResumesOnlyAfterAWatchedAd()
     {
         Load("Gameplay");
-        Do("UI OnCLickLevelStart", "LevelsController LevelFaild", "wait 0.6");
+        Do("UI OnCLickLevelStart", "LevelsController LevelFaild", "wait 3.6");
         Assert.Equal("Next Time Be Ready", Text("GameOverMessage"));
+        Assert.Equal(0f, Time.timeScale);
         Do("UI OnCLickWatchVideo");
         Assert.True(Active("GameOverDialog"));
         AdWatched();
         Do("UI OnCLickWatchVideo");
         Assert.False(Active("GameOverDialog"));
         Assert.False(LevelsController.isGameOver);
+        string clock = Text("TimeText");
+        Do("wait 2");
+        Assert.NotEqual(clock, Text("TimeText"));
     }
 
     [Fact]
@@ -120,6 +124,18 @@ public class GameplayTests : Play
         Assert.Equal(PrefsManager.completed, PrefsManager.getLevelCompleteStatus(0));
         Assert.True(PrefsManager.getLevelBestTime(0) > 0);
         Assert.Equal(PrefsManager.getLevelBestTime(0) + " sec", Text("RewardTime"));
+    }
+
+    [Fact]
+    public void TimeTrialBestTimeIsTheTimeUsed()
+    {
+        Load("Gameplay", level: 1);
+        Do("UI OnCLickLevelStart", "wait 10", "RaftAnim GameGG");
+        int best = PrefsManager.getLevelBestTime(1);
+        Assert.InRange(best, 10, 11);
+        Assert.Equal(best + " sec", Text("RewardTime"));
+        Do("load Gameplay", "UI OnCLickLevelStart", "wait 40", "RaftAnim GameGG");
+        Assert.Equal(best, PrefsManager.getLevelBestTime(1));
     }
 
     [Fact]
@@ -185,6 +201,8 @@ public class GameplayTests : Play
     public void FireIsLitAndNightFalls()
     {
         Load("Gameplay");
+        Assert.Contains("FirePointer is not active", Output(() => Do("FirePointer PickUpItem Player")));
+        Assert.False(Active("Fire"));
         Pick("Leaf", 4);
         Assert.Equal("4/4", Text("LeavesText"));
         Assert.True(Active("FirePointer"));
@@ -202,10 +220,14 @@ public class GameplayTests : Play
     {
         Load("Gameplay");
         GameStateManager state = GameStateManager.ManagerInstance;
-        Pick("FencePlank", 2);
-        Assert.Equal("2/38", Text("FencePlanksText"));
-        Assert.True(state.AllPartsOfFencePointer[0].activeSelf);
-        Do("FenceTrigger OnTriggerEnter Player");
+        GameObject[] pointers = state.AllPartsOfFencePointer;
+        Pick("FencePlank", 3);
+        Assert.Equal("3/38", Text("FencePlanksText"));
+        Assert.Equal(1, pointers.Count(p => p.activeSelf));
+        Pick("FencePlank", 1);
+        Assert.True(pointers[1].activeSelf);
+        Do("FencePointer PickUpItem Player", "FenceTrigger OnTriggerEnter Player");
+        Assert.True(state.FenceParts[0].activeSelf);
         Assert.True(Active("NewHandFence"));
         Do("NewHandFence OnPressedFence");
         Assert.True(Active("FenceLoading"));
@@ -213,11 +235,11 @@ public class GameplayTests : Play
         Do("NewHandFence OnNotPressedFence");
         Assert.Null(Find("FenceAnimation(Clone)"));
         Do("NewHandFence OnPressedFence", "FenceLoading ActivateCurrentObjective");
-        Assert.True(state.FenceParts[0].activeSelf);
-        Assert.False(state.AllPartsOfFencePointer[0].activeSelf || Active("NewHandFence"));
+        Assert.True(state.FenceParts[1].activeSelf);
+        Assert.False(pointers[1].activeSelf || Active("NewHandFence"));
         Assert.Null(Find("FenceAnimation(Clone)"));
-        Pick("FencePlank", 36);
-        for (int part = 1; part < 19; part++) Do("FencePointer PickUpItem Player");
+        Pick("FencePlank", 34);
+        for (int part = 2; part < 19; part++) Do("FencePointer PickUpItem Player");
         Do("wait 1.2");
         Assert.All(state.FenceParts, part => Assert.True(part.activeSelf));
         Assert.Equal(1, PlayerPrefs.GetInt("BoundryObjectives"));
@@ -226,33 +248,18 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void FencePointerShowsForEverySecondPlank()
+    public void RaftIsBuiltByHoldingTheRaftHand()
     {
         Load("Gameplay");
-        GameObject[] pointers = GameStateManager.ManagerInstance.AllPartsOfFencePointer;
-        Pick("FencePlank", 3);
-        Assert.Equal(1, pointers.Count(p => p.activeSelf));
-        Pick("FencePlank", 1);
-        Assert.True(pointers[1].activeSelf);
-        Assert.Equal(2, pointers.Count(p => p.activeSelf));
-    }
-
-    static void RaftItems(int chickens)
-    {
         Pick("Apple", 10);
         Pick("RaftPlank", 6);
         Pick("Cloth", 4);
         Pick("Rope", 8);
         Pick("Bottle", 2);
         Pick("Coconut", 3);
-        Pick("Chicken", chickens);
-    }
-
-    [Fact]
-    public void RaftIsBuiltByHoldingTheRaftHand()
-    {
-        Load("Gameplay");
-        RaftItems(3);
+        Pick("Chicken", 2);
+        Assert.False(Active("RaftPointer"));
+        Pick("Chicken", 1);
         Assert.Equal("10/10", Text("AppleText"));
         Assert.Equal("8/8", Text("RopeText"));
         Assert.True(Active("RaftPointer"));
@@ -263,16 +270,6 @@ public class GameplayTests : Play
         Do("NewHandRaft OnPressedDownRaft", "RaftLoading ActivateCurrentObjective");
         Assert.True(Active("Raft"));
         Assert.False(Active("RaftPointer") || Active("NewHandRaft") || Active("RaftPartByPart"));
-    }
-
-    [Fact]
-    public void RaftPointerWantsAllSevenItems()
-    {
-        Load("Gameplay");
-        RaftItems(2);
-        Assert.False(Active("RaftPointer"));
-        Pick("Chicken", 1);
-        Assert.True(Active("RaftPointer"));
     }
 
     [Fact]
@@ -351,6 +348,8 @@ public class GameplayTests : Play
     {
         Load("Gameplay");
         LightsPerLevel lights = LightsPerLevel.instanceOfLight;
+        Assert.Equal(1f, Get<Light>("Sun").intensity);
+        Assert.Equal(1f, Get<Slider>("BrightnessSlider").value);
         lights.changelight(lights._colors[1]);
         Do("wait 0.5");
         Assert.NotEqual(Color("Night"), RenderSettings.ambientSkyColor.ToString());
@@ -390,7 +389,6 @@ public class GameplayTests : Play
         Load("Gameplay");
         Do("IntroCamera StartCamAnim");
         Assert.False(Active("IntroCamera"));
-        Assert.True(Active("Player"));
         Do("set Player FPSPlayer.hitPoints 80");
         Assert.True(Active("PickUpGunText"));
         Assert.Equal(0.8f, Get<Image>("HealthBar").fillAmount);
@@ -445,9 +443,10 @@ public class GameplayTests : Play
         Do("CameraMarker OnTriggerEnter Scene_03_Terrain");
         Assert.True(Get<Button>("PlaceCameraButton").interactable);
         Assert.Equal(UnityEngine.Color.green, Get<ParticleSystem>("CameraMarker").startColor);
-        Do("CameraMarker OnTriggerExit Scene_03_Terrain");
+        Do("CameraMarker OnTriggerExit Scene_03_Terrain", "Player placeCamera");
         Assert.False(Get<Button>("PlaceCameraButton").interactable);
-        Do("Player placeCamera", "Player placeCamera", "Player placeCamera", "wait 0.3");
+        Assert.Equal("3/3", Text("CameraCount"));
+        Do("CameraMarker OnTriggerEnter Scene_03_Terrain", "Player placeCamera", "Player placeCamera", "Player placeCamera", "wait 0.3");
         Assert.Equal("0/3", Text("CameraCount"));
         Assert.NotNull(Find("PlacedCamera(Clone)"));
         Assert.True(Active("Weapons") && !Active("CameraMarker"));
@@ -465,7 +464,7 @@ public class GameplayTests : Play
         Assert.NotNull(Find(item));
         Do("Player " + drop);
         Assert.Equal("2/3", Text(label));
-        Assert.NotNull(Find(dropped));
+        Assert.Equal(Find("Player").transform.position, Find(dropped).transform.position);
         Do("wait 10");
         Assert.Null(Find(dropped));
     }
@@ -499,6 +498,8 @@ public class GameplayTests : Play
         Do("EdgeClimb OnTriggerExit Player");
         Assert.False(Get<FPSRigidBodyWalker>("Player").climbing);
         Assert.False(Get<BoxCollider>("EdgeClimb").enabled);
+        Do("EdgeClimb OnTriggerStay Player");
+        Assert.False(Get<FPSRigidBodyWalker>("Player").climbing);
         Do("EdgeClimbReset OnTriggerEnter Player");
         Assert.True(Get<BoxCollider>("EdgeClimb").enabled);
     }

@@ -76,6 +76,7 @@ public class MainSceneTests : Play
         Assert.Equal("7000", Text("CashText"));
         Assert.True(Active("Gun0Play"));
         Assert.False(Active("Gun0Buy"));
+        PlayerPrefs.SetString("Sounds", "True");
         Do("WeaponPanel sounds");
         Assert.True(Get<AudioSource>("WeaponPanel").isPlaying);
     }
@@ -118,7 +119,8 @@ public class MainSceneTests : Play
         Assert.True(Active("Level1Star2"));
         Assert.False(Active("Level1Star3"));
         Assert.True(Active("Level2Lock"));
-        Assert.False(Get<Button>("Level2").interactable);
+        Assert.Contains("Level2 is not interactable", Output(() => Do("Level2 loadLevel", "wait 0.2")));
+        Assert.Null(Find("LevelsController"));
         Do("Level1 loadLevel", "wait 0.2");
         Assert.NotNull(Find("LevelsController"));
     }
@@ -152,7 +154,7 @@ public class MainSceneTests : Play
         List<string> counter = new List<string>();
         string log = Output(() =>
         {
-            Do("Loading LoadLevel Gameplay");
+            Do("MainCanvas loadingOn", "Loading LoadLevel Gameplay");
             for (int frame = 0; frame < 60 && Find("LoadingBar") != null; frame++)
             {
                 bar.Add(Get<Image>("LoadingBar").fillAmount);
@@ -166,7 +168,7 @@ public class MainSceneTests : Play
         Assert.NotNull(Find("LevelsController"));
         Assert.Null(Find("LoadingBar"));
         Load("Main");
-        Do("Loading LoadLevel 1", "wait 1");
+        Do("MainCanvas loadingOn", "Loading LoadLevel 1", "wait 1");
         Assert.NotNull(Find("LevelsController"));
     }
 

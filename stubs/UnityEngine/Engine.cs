@@ -142,7 +142,7 @@ namespace UnityEngine
             bool wasBuilding = building;
             building = true;
             GameObject copy = new GameObject(parent ? original.name : original.name + "(Clone)") { tag = original.tag, active = original.active };
-            copy.transform.position = original.transform.position;
+            copy.transform.localPosition = original.transform.localPosition;
             copy.transform.rotation = original.transform.rotation;
             copy.transform.localScale = original.transform.localScale;
             if (parent) copy.transform.parent = parent;

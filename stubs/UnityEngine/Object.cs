@@ -81,9 +81,10 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
             Engine.Tree(this).Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToArray();
 
-        /// <summary>Calls the method of that name, of any access, on each component that has one.</summary>
+        /// <summary>Calls the method of that name, of any access, on each component that has one; an inactive object takes none.</summary>
         public void SendMessage(string methodName, object value = null)
         {
+            if (!activeInHierarchy) return;
             bool received = false;
             foreach (Component component in components.ToArray())
             {
@@ -130,7 +131,7 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        public Vector3 position;
+        internal Vector3 localPosition;
         public Quaternion rotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
         internal readonly List<Transform> children = new List<Transform>();
@@ -149,6 +150,12 @@ namespace UnityEngine
         }
 
         public Transform root => parentTransform ? parentTransform.root : this;
+
+        public Vector3 position
+        {
+            get => parentTransform ? parentTransform.position + localPosition : localPosition;
+            set => localPosition = parentTransform ? value - parentTransform.position : value;
+        }
 
         // Nothing is rendered here, so which way an object faces is not kept.
         public void LookAt(Transform target) { }
