@@ -202,6 +202,7 @@ if(PlayerPrefs.GetInt("CheckGun")==0&&PlayerPrefs.GetInt("Shotgun")==0)
 	public void GameOver(string message){
 
 		gameOverMessage.text = message;
+		LevelsController.isGameOver = true;
 
 		gameOverDialog.SetActive(true);
 

@@ -81,13 +81,16 @@ public class GameplayTests : Play
     public void DrowningEndsTheGameAndStopsTime()
     {
         Load("Gameplay");
-        Do("Drowning OnTriggerEnter Player");
+        Do("UI OnCLickLevelStart", "wait 3", "Drowning OnTriggerEnter Player");
         Assert.True(Active("DeathAnim"));
         Do("DeathAnim FunctionOfDeath");
         Assert.True(Active("GameOverDialog"));
         Assert.Equal("You can't swim and died", Text("GameOverMessage"));
         Do("wait 3");
         Assert.Equal(0f, Time.timeScale);
+        int stopped = int.Parse(Text("TimeText"));
+        Do("UI OnVideoComplete", "wait 5");
+        Assert.InRange(int.Parse(Text("TimeText")), stopped + 5, stopped + 6);
     }
 
     [Fact]
