@@ -55,10 +55,16 @@ public class LightsPerLevel : MonoBehaviour
     public void changelight(Colors currentColor)
     {
 
-        // Only a preset named exactly "Night" turns fog off; other presets leave fog as it is.
+        // Only a preset named exactly "Night" turns fog off; other presets turn it on with their
+        // FogValue as density when UseFog is set, and else leave fog as it is.
         if (currentColor.ColorName == "Night")
         {
             RenderSettings.fog = false;
+        }
+        else if (currentColor.UseFog)
+        {
+            RenderSettings.fog = true;
+            RenderSettings.fogDensity = currentColor.FogValue;
         }
         // The light is switched on or off at once, before the colors start blending.
         LightInEnv.gameObject.SetActive(currentColor.Directional_light_Enabler);
@@ -100,6 +106,7 @@ public class LightsPerLevel : MonoBehaviour
         // second. Color.Lerp clamps t, so an overshoot past 1 lands on the target. timeCount is a
         // field, so blends running at once share it.
         timeCount = 0f;
+        string tint = RenderSettings.skybox.HasProperty("_Tint") ? "_Tint" : "_SkyTint";
         while (timeCount < 1)
         {
             yield return new WaitForSeconds(executionSpeed);
@@ -108,7 +115,7 @@ public class LightsPerLevel : MonoBehaviour
             RenderSettings.ambientSkyColor = Color.Lerp(_currentColor.SkyColor, tagetColor.SkyColor, timeCount);
             RenderSettings.ambientEquatorColor = Color.Lerp(_currentColor.AmbiantColor, tagetColor.AmbiantColor, timeCount);
             LightInEnv.color = Color.Lerp(_currentColor.DirectionalLightColor, tagetColor.DirectionalLightColor, timeCount);
-            RenderSettings.skybox.SetColor("_Tint", Color.Lerp(_currentColor.skyboxer, tagetColor.skyboxer, timeCount));
+            RenderSettings.skybox.SetColor(tint, Color.Lerp(_currentColor.skyboxer, tagetColor.skyboxer, timeCount));
         }
         Debug.Log("CoroutineEnd");
 
@@ -126,7 +133,7 @@ public class LightsPerLevel : MonoBehaviour
         RenderSettings.ambientSkyColor = tagetColor.SkyColor;
         RenderSettings.ambientEquatorColor = tagetColor.AmbiantColor;
         LightInEnv.color = tagetColor.DirectionalLightColor;
-        RenderSettings.skybox.SetColor("_Tint", tagetColor.skyboxer); ;
+        RenderSettings.skybox.SetColor(RenderSettings.skybox.HasProperty("_Tint") ? "_Tint" : "_SkyTint", tagetColor.skyboxer); ;
     }
 
 
@@ -136,6 +143,11 @@ public class LightsPerLevel : MonoBehaviour
         if (currentColor.ColorName == "Night")
         {
             RenderSettings.fog = false;
+        }
+        else if (currentColor.UseFog)
+        {
+            RenderSettings.fog = true;
+            RenderSettings.fogDensity = currentColor.FogValue;
         }
         LightInEnv.gameObject.SetActive(currentColor.Directional_light_Enabler);
         StartCoroutine(SetColorDirect(currentColor));

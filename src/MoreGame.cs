@@ -65,6 +65,10 @@ public class MoreGame : MonoBehaviour
         WWW www = new WWW(imgURL);
         yield return www;
 
-        moreGameImage[index] = www.texture;
+        if (string.IsNullOrEmpty(www.error))
+        {
+            moreGameImage[index] = www.texture;
+        }
+        www.Dispose();
     }
 }

@@ -37,7 +37,7 @@ public class PickupMeat : MonoBehaviour
 		// At maximum nothing is added and the pickup stays; only the full sound plays, if one is
 		// assigned.
 		if (FPSPlayerComponent.meatInHand < FPSPlayerComponent.maximumMeat) {					
-			FPSPlayerComponent.meatInHand += 1; // give Meat to player until maximum is reached
+			FPSPlayerComponent.meatInHand = Mathf.Min(FPSPlayerComponent.meatInHand + meatToAdd, FPSPlayerComponent.maximumMeat); // give Meat to player until maximum is reached
 			if (pickupSound) { // play sound if any is assigned
 				PlayAudioAtPos.PlayClipAt(pickupSound, myTransform.position, .75f, 1f, 1f, 1f, 500f);			
 			}	

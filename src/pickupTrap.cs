@@ -37,7 +37,7 @@ public class pickupTrap : MonoBehaviour
 		// At maximum nothing is added and the pickup stays; only the full sound plays, if one is
 		// assigned.
 		if (FPSPlayerComponent.trapsInHand < FPSPlayerComponent.maximumTraps) {					
-			FPSPlayerComponent.trapsInHand += 1; // give trap to player until maximum is reached
+			FPSPlayerComponent.trapsInHand = Mathf.Min(FPSPlayerComponent.trapsInHand + TrapToAdd, FPSPlayerComponent.maximumTraps); // give trap to player until maximum is reached
 			if (pickupSound) { // play sound if any is assigned
 				PlayAudioAtPos.PlayClipAt(pickupSound, myTransform.position, .75f, 1f, 1f, 1f, 500f);			
 			}	

@@ -64,6 +64,7 @@ namespace UnityEngine
     public static class RenderSettings
     {
         public static bool fog;
+        public static float fogDensity;
         public static Color ambientGroundColor, ambientSkyColor, ambientEquatorColor;
         public static Material skybox;
     }
@@ -119,6 +120,11 @@ namespace UnityEngine
         public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore = true) { }
     }
 
+    public static class Mathf
+    {
+        public static int Min(int a, int b) => Math.Min(a, b);
+    }
+
     public static class Random
     {
         static readonly System.Random random = new System.Random();
@@ -147,7 +153,7 @@ namespace UnityEngine
     }
 
     /// <summary>Reads file:// URLs and local paths; a relative path is taken from the program's folder.</summary>
-    public class WWW
+    public class WWW : IDisposable
     {
         public readonly byte[] bytes;
         public readonly string error;
@@ -160,6 +166,7 @@ namespace UnityEngine
 
         public string text => bytes == null ? null : Encoding.UTF8.GetString(bytes);
         public Texture2D texture => bytes == null ? null : new Texture2D { name = "texture" };
+        public void Dispose() { } // holds no native download to release
     }
 
     /// <summary>Kept in memory; where the host names a file, loaded from it and written by Save.</summary>
