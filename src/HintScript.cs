@@ -34,8 +34,8 @@ public class HintScript : MonoBehaviour
     public Task[] GameTasks;
     int numberoftask;
 
-    bool gg = true; //highlighting material
-    bool counter = true;
+    bool highlight = true; //highlighting material
+    bool hintHidden = true;
 
 
     [System.Serializable]
@@ -111,20 +111,20 @@ public class HintScript : MonoBehaviour
                 numberoftask = 3;
             }
             //enable
-            Debug.Log(gg);
-            SetHint(gg, numberoftask);
-            if (counter)//if counter is set the highlight gets onscreen presence
+            Debug.Log(highlight);
+            SetHint(highlight, numberoftask);
+            if (hintHidden)//if hintHidden is set the highlight gets onscreen presence
             {
-                counter = false;
+                hintHidden = false;
                 Invoke("ResetEverything", 40);
                 hintBtn.SetActive(false);
-                gg = false;
+                highlight = false;
             }
             else //otherwise it makes the presence  of materials back to normal NOT highlighted
             {
-                counter = true;
+                hintHidden = true;
                 hintBtn.SetActive(true);
-                gg = true;
+                highlight = true;
                 Hints--;
             }
         }
