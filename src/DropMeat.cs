@@ -17,8 +17,6 @@ public class DropMeat : MonoBehaviour
 	{
 		// if the player has a meat then spawn the meat prefab
 		if (playerComponent.meatInHand > 0) {			
-			Quaternion spawnRotation = new Quaternion();
-			spawnRotation.eulerAngles = new Vector3(-90, 0, 0);
 			// The dropped meat takes spawnPosition's rotation and is destroyed 10 seconds after
 			// spawning.
 			Destroy(Instantiate(meatToSpawn, spawnPosition.transform.position, spawnPosition.transform.rotation), 10);

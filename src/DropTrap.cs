@@ -17,8 +17,6 @@ public class DropTrap : MonoBehaviour
 	{
 		// if the player has a trap then spawn the trap prefab
 		if (playerComponent.trapsInHand > 0) {			
-			Quaternion spawnRotation = new Quaternion();
-			spawnRotation.eulerAngles = new Vector3(-90, 0, 0);
 			// The dropped trap takes spawnPosition's rotation and is destroyed 10 seconds after
 			// spawning.
 			Destroy(Instantiate(trapToSpawn, spawnPosition.transform.position, spawnPosition.transform.rotation), 10);

@@ -133,7 +133,7 @@ public class LightsPerLevel : MonoBehaviour
         RenderSettings.ambientSkyColor = tagetColor.SkyColor;
         RenderSettings.ambientEquatorColor = tagetColor.AmbiantColor;
         LightInEnv.color = tagetColor.DirectionalLightColor;
-        RenderSettings.skybox.SetColor(RenderSettings.skybox.HasProperty("_Tint") ? "_Tint" : "_SkyTint", tagetColor.skyboxer); ;
+        RenderSettings.skybox.SetColor(RenderSettings.skybox.HasProperty("_Tint") ? "_Tint" : "_SkyTint", tagetColor.skyboxer);
     }
 
 

@@ -65,7 +65,7 @@ public class UIController : MonoBehaviour {
 		currenthealth =  player.hitPoints;
 	}
 	void Update () {
-		hudWaveText.text = (int)_levelController.levelsWave+1 +"";
+		hudWaveText.text = _levelController.levelsWave+1 +"";
 		hudEnemyText.text = _levelController.wavesEnemy +"";
 	    playerHealth.fillAmount = player.hitPoints/100;
 			

@@ -40,7 +40,7 @@ public class WeaponSpawn : MonoBehaviour
 	// spawn the prefab held inside this script if possible
 	void Spawn ()
 	{
-		gunInstance = Instantiate(gunPrefab, transform.position, transform.rotation) as GameObject;
+		gunInstance = Instantiate(gunPrefab, transform.position, transform.rotation);
 		timeLeft = spawnTime;
 	}	
 }
